@@ -29,7 +29,7 @@ public class MenuScene {
 	// Presses the button of that name: a public method of NewMenuButtonActions.
 	public bool Press(string button){
 		MethodInfo method = typeof(NewMenuButtonActions).GetMethod(button, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
-		if (method == null || method.GetParameters().Length > 0) {
+		if (method == null) {
 			return false;
 		}
 		method.Invoke(Buttons, null);
