@@ -23,7 +23,7 @@ public class NumbersBgAnim : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		RotateMap ();
+		MoveNumbersBg ();
 		TextPatchMove ();
 		MovePoint ();
 		Rotateicon ();
@@ -44,7 +44,7 @@ public class NumbersBgAnim : MonoBehaviour {
 		}
 		Invoke ("MovePointDirection", 0.5f);
 	}
-	void RotateMap(){
+	void MoveNumbersBg(){
 		if (MoveRight) {
 			iTween.MoveBy (NumbersBg, iTween.Hash ("x", 20, "easetype", iTween.EaseType.linear));
 		} else {
