@@ -11,11 +11,11 @@ public class NumbersBgAnim : MonoBehaviour {
 	public GameObject Point;
 	public GameObject icon1, icon2;
 	bool MoveRight = true;
-	bool MoveRightPoint = true;
+	bool HidePoint = true;
 
 	// Use this for initialization
 	void Start () {
-		// MoveRight first flips at 5 s, then every 5 s. MoveRightPoint first flips at 1 s, then
+		// MoveRight first flips at 5 s, then every 5 s. HidePoint first flips at 1 s, then
 		// every 0.5 s.
 		Invoke ("MoveDirection", 5);
 		Invoke ("MovePointDirection", 1);
@@ -25,7 +25,7 @@ public class NumbersBgAnim : MonoBehaviour {
 	void Update () {
 		MoveNumbersBg ();
 		TextPatchMove ();
-		MovePoint ();
+		BlinkPoint ();
 		Rotateicon ();
 	}
 	void MoveDirection(){
@@ -37,10 +37,10 @@ public class NumbersBgAnim : MonoBehaviour {
 		Invoke ("MoveDirection", 5);
 	}
 	void MovePointDirection(){
-		if (MoveRightPoint) {
-			MoveRightPoint = false;
+		if (HidePoint) {
+			HidePoint = false;
 		} else {
-			MoveRightPoint = true;
+			HidePoint = true;
 		}
 		Invoke ("MovePointDirection", 0.5f);
 	}
@@ -58,8 +58,8 @@ public class NumbersBgAnim : MonoBehaviour {
 			iTween.MoveBy (TextPatch, iTween.Hash ("y", 5, "easetype", iTween.EaseType.linear));
 		}
 	}
-	void MovePoint(){
-		if (MoveRightPoint) {
+	void BlinkPoint(){
+		if (HidePoint) {
 			// Point is hidden for the first second, then shows and hides on alternate 0.5 s steps,
 			// giving one blink per second.
 			Point.SetActive(false);
